@@ -115,16 +115,21 @@ public class Game
 
 	static T Add<T>(string name, string tag = "Untagged") where T : Component, new()
 	{
+		return Make(name, tag).AddComponent<T>();
+	}
+
+	static GameObject Make(string name, string tag = "Untagged")
+	{
 		GameObject go = new GameObject(name);
 		go.tag = tag;
-		return go.AddComponent<T>();
+		return go;
 	}
 
 	static GameObject[] Objects(string name, int count, string tag = "Untagged")
 	{
 		GameObject[] objects = new GameObject[count];
 		for (int i = 0; i < count; i++)
-			objects[i] = Add<Transform>(name + i, tag).gameObject;
+			objects[i] = Make(name + i, tag);
 		return objects;
 	}
 
@@ -168,7 +173,7 @@ public class Game
 		}
 		park.locations = new Transform[5];
 		for (int i = 0; i < 5; i++) {
-			park.locations[i] = Add<Transform>("location" + i);
+			park.locations[i] = Make("location" + i).transform;
 			park.locations[i].position = new Vector3(i * 20 - 40, 0, -50);
 		}
 		GameObject car = Add<Rigidbody>("car").gameObject;
