@@ -84,7 +84,6 @@ public class parking : MonoBehaviour {
 		schools = true;
 
 		SetTimerText();
-		SetscoreText();
 		arrow = FindObjectOfType(typeof(lookAt)) as lookAt;
 		
 		
@@ -99,6 +98,7 @@ public class parking : MonoBehaviour {
 		// The running total is kept across levels in PlayerPrefs. GetInt returns 0 when the key is
 		// absent.
 		totalScore = PlayerPrefs.GetInt ("TotalScore");
+		SetscoreText();
 		
 		levelfail = false;
 		
@@ -638,6 +638,7 @@ public class parking : MonoBehaviour {
 		
 		
 		totalScore = totalScore + scr;
+		PlayerPrefs.SetInt ("TotalScore", totalScore);
 	}
 	
 	
