@@ -36,10 +36,8 @@ public class LevelTests : Play
 	[Fact]
 	public void StartWindowThenStartok()
 	{
-		Run("level L1", "wait 1.9");
-		Assert.False(Shown("start"));
-		Run("wait 0.2");
-		Assert.True(Shown("start"));
+		Run("level L1");
+		ShownAfterTwoSeconds("start");
 		Assert.Equal(1, Time.timeScale);
 		Run("wait 1");
 		Assert.Equal(0, Time.timeScale);
@@ -63,10 +61,7 @@ public class LevelTests : Play
 		Assert.True(Game.Find("kid3").transform.position.z > 0);
 		Assert.Equal("stop3", Game.ArrowTarget().name);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, Car);
-		Run("wait 1.9");
-		Assert.False(Shown("parking"));
-		Run("wait 0.2");
-		Assert.True(Shown("parking"));
+		ShownAfterTwoSeconds("parking");
 		Assert.Equal("kid4 kid5", Active("kid"));
 		Run("parkingok");
 		Assert.False(Shown("parking"));
@@ -91,10 +86,7 @@ public class LevelTests : Play
 		Assert.Equal("500", Game.park.TotalTextScore.text);
 		Assert.Equal(500, PlayerPrefs.GetInt("TotalScore"));
 		Assert.Equal(1, PlayerPrefs.GetInt("level_L1_completed"));
-		Run("wait 1.9");
-		Assert.False(Shown("success"));
-		Run("wait 0.2");
-		Assert.True(Shown("success"));
+		ShownAfterTwoSeconds("success");
 		Assert.Equal(1, Time.timeScale);
 		Run("wait 2");
 		Assert.Equal(0, Time.timeScale);

@@ -44,6 +44,15 @@ public abstract class Play
 		return go != null && go.GetComponent<Canvas>().enabled;
 	}
 
+	// The canvas comes after about 2 s.
+	protected void ShownAfterTwoSeconds(string canvas)
+	{
+		Run("wait 1.9");
+		Assert.False(Shown(canvas));
+		Run("wait 0.2");
+		Assert.True(Shown(canvas));
+	}
+
 	// The active objects whose names start so, in scene order.
 	protected string Active(string prefix)
 	{
