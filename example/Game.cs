@@ -207,9 +207,16 @@ public class Game
 			+ " | score " + park.TotalTextScore.text + " | arrow on " + ArrowTarget().name;
 		List<string> shown = new List<string>();
 		foreach (GameObject go in Engine.scene)
-			if (go.activeSelf && go.GetComponent<Canvas>() != null && go.GetComponent<Canvas>().enabled)
+			if (Shown(go))
 				shown.Add(go.name);
 		return line + " | shown: " + string.Join(", ", shown) + " | time scale " + Time.timeScale;
+	}
+
+	// A canvas on an active object, enabled.
+	public static bool Shown(GameObject go)
+	{
+		Canvas canvas = go == null ? null : go.GetComponent<Canvas>();
+		return canvas != null && canvas.enabled && go.activeSelf;
 	}
 
 	// The stop nearest the arrow's forward axis.

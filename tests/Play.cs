@@ -40,8 +40,7 @@ public abstract class Play
 
 	protected bool Shown(string canvas)
 	{
-		GameObject go = Game.Find(canvas);
-		return go != null && go.GetComponent<Canvas>().enabled;
+		return Game.Shown(Game.Find(canvas));
 	}
 
 	// The canvas comes after about 2 s.
