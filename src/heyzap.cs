@@ -1,6 +1,5 @@
 using UnityEngine;
 using Heyzap;
-using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
