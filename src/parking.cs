@@ -278,7 +278,7 @@ public class parking : MonoBehaviour {
 	}
 
 
-	IEnumerator Add1()
+	IEnumerator Ad1()
 	{
 		// The 1.5 s wait is in scaled time. Suceeswindow freezes time only after 4 s, so the ad
 		// starts before the freeze.
@@ -302,7 +302,7 @@ public class parking : MonoBehaviour {
 		}
 
 	}
-	IEnumerator Add2()
+	IEnumerator Ad2()
 	{
 		yield return new WaitForSeconds(1.5f);
 		
@@ -316,7 +316,7 @@ public class parking : MonoBehaviour {
 			
 		}
 	}
-	IEnumerator Add3()
+	IEnumerator Ad3()
 	{
 		yield return new WaitForSeconds(1.5f);
 
@@ -338,7 +338,7 @@ public class parking : MonoBehaviour {
 			
 		}
 	}
-	IEnumerator Add4() {
+	IEnumerator Ad4() {
 		yield return new WaitForSeconds(1.5f);
 		
 		if (Application.platform == RuntimePlatform.Android && !Application.isEditor) 
@@ -353,7 +353,7 @@ public class parking : MonoBehaviour {
 		}
 		
 	}
-	IEnumerator Add5()
+	IEnumerator Ad5()
 	{
 		yield return new WaitForSeconds(1.5f);
 		
@@ -413,7 +413,7 @@ public class parking : MonoBehaviour {
 				Debug.Log (totalScore);
 				SetscoreText ();
 				
-				StartCoroutine (Add1 ());
+				StartCoroutine (Ad1 ());
 				StartCoroutine (Suceeswindow ());
 				
 				MarkLevelCompleted ();
@@ -435,7 +435,7 @@ public class parking : MonoBehaviour {
 				Updatescore ( 700);
 				SetscoreText ();
 				
-				StartCoroutine (Add2 ());
+				StartCoroutine (Ad2 ());
 				StartCoroutine (Suceeswindow ());
 				
 				MarkLevelCompleted ();
@@ -468,7 +468,7 @@ public class parking : MonoBehaviour {
 				Updatescore ( 800);
 				SetscoreText ();
 				
-				StartCoroutine (Add3 ());
+				StartCoroutine (Ad3 ());
 				StartCoroutine (Suceeswindow ());
 				
 				MarkLevelCompleted ();
@@ -500,7 +500,7 @@ public class parking : MonoBehaviour {
 				Updatescore ( 1000);
 				SetscoreText ();
 				
-				StartCoroutine (Add4 ());
+				StartCoroutine (Ad4 ());
 				StartCoroutine (Suceeswindow ());
 				
 				MarkLevelCompleted ();
@@ -542,7 +542,7 @@ public class parking : MonoBehaviour {
 				Updatescore ( 2000);
 				SetscoreText ();
 				
-				StartCoroutine (Add5 ());
+				StartCoroutine (Ad5 ());
 				StartCoroutine (Suceeswindow ());
 				
 				MarkLevelCompleted ();
@@ -584,7 +584,7 @@ public class parking : MonoBehaviour {
 				Updatescore ( 3000);
 				SetscoreText ();
 				
-				StartCoroutine (Add1());
+				StartCoroutine (Ad1());
 				StartCoroutine (Suceeswindow ());
 				
 				MarkLevelCompleted ();
