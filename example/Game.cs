@@ -49,8 +49,11 @@ public class Game
 			MadLevel.currentLevelName = arg;
 			Application.LoadLevel(levelScene);
 		}
-		else if (words[0] == "key" && Enum.TryParse(arg, out key))
+		else if (words[0] == "key" && Enum.TryParse(arg, out key)) {
+			// Down for one frame, then let go for the next.
 			Input.held.Add(key);
+			Frames(1);
+		}
 		else if (words[0] == "enter" || words[0] == "hit") {
 			GameObject other = Find(arg);
 			if (park == null || other == null) {

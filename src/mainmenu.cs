@@ -48,9 +48,8 @@ public class mainmenu : MonoBehaviour
 	}
 	void Update()
 	{
-		// GetKey is true on every frame the key is held, so Exiitscreen runs each frame while
-		// Escape is down.
-		if (Input.GetKey(KeyCode.Escape))
+		// GetKeyDown is true only on the frame the key goes down, so Exiitscreen runs once a press.
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Exiitscreen();
 		}

@@ -61,6 +61,7 @@ public class parking : MonoBehaviour {
 	public int s;
 
 	private float timeRemaining;
+	private bool timeUp;
 	public float totalTime;
 
 	
@@ -181,7 +182,6 @@ public class parking : MonoBehaviour {
 		
 		parking_canvas.SetActive(false);
 		
-		totalTime = timeRemaining;
 
 		success.SetActive (false);
 		failed.SetActive (false);
@@ -260,6 +260,7 @@ public class parking : MonoBehaviour {
 			Playercar[gameplay.count].transform.Rotate(0,60,0);
 
 		}
+		totalTime = timeRemaining;
 		
 	}
 	
@@ -380,8 +381,9 @@ public class parking : MonoBehaviour {
 			SetTimerText();
 		}
 		
-		if (timeRemaining<=0) {
+		if (timeRemaining<=0 && !timeUp) {
 			
+			timeUp = true;
 			levelfail =true;
 		}
 		
@@ -595,7 +597,7 @@ public class parking : MonoBehaviour {
 		
 		
 		// Escape only shows the pause panel and tries an ad. timeScale is not changed here.
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			pause.SetActive (true);
 

@@ -179,7 +179,10 @@ namespace UnityEngine
 	{
 		// Keys held down during the current frame.
 		public static HashSet<KeyCode> held = new HashSet<KeyCode>();
+		// Keys held down during the frame before.
+		public static HashSet<KeyCode> heldBefore = new HashSet<KeyCode>();
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldBefore.Contains(key); }
 	}
 
 	public enum RuntimePlatform { LinuxPlayer, Android }
@@ -307,6 +310,7 @@ namespace UnityEngine
 					Routine.all.Remove(r);
 				}
 			}
+			Input.heldBefore = new HashSet<KeyCode>(Input.held);
 			Input.held.Clear();
 		}
 

@@ -39,7 +39,12 @@ public class MenuTests : Play
 		Application.levelToLoad = 0;
 		Game.Frames(1);
 		Said();
-		Run("key Escape");
+		// Held for several frames, the key is still one press.
+		for (int i = 0; i < 5; i++) {
+			Input.held.Add(KeyCode.Escape);
+			Game.Frames(1);
+		}
+		Game.Frames(1);
 		Assert.Equal("AdMob: interstitial shown", Said());
 		Run("key Escape");
 		Assert.Equal("Audience Network: interstitial shown", Said());
