@@ -181,7 +181,6 @@ namespace UnityEngine
 		public static HashSet<KeyCode> held = new HashSet<KeyCode>();
 		// Keys held down during the frame before.
 		public static HashSet<KeyCode> heldBefore = new HashSet<KeyCode>();
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return held.Contains(key) && !heldBefore.Contains(key); }
 	}
 
